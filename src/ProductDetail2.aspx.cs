@@ -3,7 +3,7 @@ using System.Data;
 using System.Web;
 using System.Web.UI.WebControls;
 using ToolHelper;
-using Business;
+using PelroDor.Business;
 
 namespace PelroDor.UI
 {

@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.Caching;
 using ToolHelper;
-using Business;
+using PelroDor.Business;
 using System.Web.Security;
 using Wuqi.Webdiyer;
 

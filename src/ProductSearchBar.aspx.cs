@@ -4,7 +4,7 @@ using System.Web.UI.WebControls;
 
 using System.Web.Caching;
 using ToolHelper;
-using Business;
+using PelroDor.Business;
 using System.Web.Security;
 namespace PelroDor.UI
 {

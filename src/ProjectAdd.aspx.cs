@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 using ToolHelper;
-using Business;
+using PelroDor.Business;
 
 namespace PelroDor.UI
 {

@@ -1,0 +1,1 @@
+-- The tests' own data, loaded after web/App_Data/schema.sql.

@@ -61,6 +61,17 @@ public sealed class SiteFixture : IDisposable
         return output;
     }
 
+    /// <summary>Registers a member through register.aspx and logs him in through the home page's login box.</summary>
+    public Browser Member(string name, string group = "2", string dis = "100")
+    {
+        var browser = new Browser(this);
+        browser.Get("/register.aspx");
+        Assert.Contains("注册成功！", browser.Post("Button1", ("UserName", name), ("PassWord", "pw"), ("PassWord2", "pw"), ("Dis", dis), ("UserType", group)));
+        browser.Get("/");
+        Assert.Contains("登录成功！", browser.Post("Button1", ("UserName", name), ("PWD1", "pw")));
+        return browser;
+    }
+
     public void Dispose()
     {
         server.Kill(true);
@@ -74,7 +85,7 @@ public sealed class Browser
 {
     readonly HttpClient client;
     public HttpResponseMessage Response;
-    public string Html = "";
+    public string Html = "";  // the last page, which Post posts back
 
     public Browser(SiteFixture site)
     {
@@ -139,6 +150,8 @@ public sealed class Browser
         Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
         return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
     }
+
+    public byte[] Bytes(string path) => client.Send(new HttpRequestMessage(HttpMethod.Get, path)).Content.ReadAsByteArrayAsync().Result;
 
     string Send(HttpRequestMessage request)
     {

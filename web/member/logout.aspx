@@ -1,0 +1,2 @@
+<%@ Page Language="c#" AutoEventWireup="false" %>
+<% PelroDor.UI.WebInfo.Logout("/"); %>

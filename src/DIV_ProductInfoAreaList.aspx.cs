@@ -180,7 +180,7 @@ namespace PelroDor.UI
             sb.Append("<ul>");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                sb.Append("<li><img src=\"" + dt.Rows[i]["PicPath"].ToString() + "\" width=\"" + _ImgWidth + "\"  height=\"" + _ImgHeight + "\" alt=\"\" class=\"left\" /><span><a href=\""+_PageLinkUrl + "?id=" + dt.Rows[i]["id"].ToString() + "\" target=\"_blank\">" + dt.Rows[i]["ProductName"].ToString() + "</a></span><p>" + (new ToolHelper.Text()).CutString(dt.Rows[i]["ProductContent"].ToString(), Convert.ToInt32(_BodySize)) + "</p></li>");
+                sb.Append("<li><img src=\"" + dt.Rows[i]["PicPath"].ToString() + "\" width=\"" + _ImgWidth + "\"  height=\"" + _ImgHeight + "\" alt=\"\" class=\"left\" /><span><a href=\""+_PageLinkUrl + "?PID=" + dt.Rows[i]["id"].ToString() + "\" target=\"_blank\">" + dt.Rows[i]["ProductName"].ToString() + "</a></span><p>" + (new ToolHelper.Text()).CutString(dt.Rows[i]["ProductContent"].ToString(), Convert.ToInt32(_BodySize)) + "</p></li>");
               
             }
             sb.Append("</ul>");

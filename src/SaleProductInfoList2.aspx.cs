@@ -145,9 +145,9 @@ namespace PelroDor.UI
 			DataList1.RepeatColumns=Convert.ToInt32(_ColCount);
 			DataList1.DataBind();
 
-			pager.CustomInfoText="记录总数：<font ColCountor=\"blue\"><b>"+pager.RecordCount.ToString()+"</b></font>";
-			pager.CustomInfoText+=" 当前第 <font ColCountor=\"red\"><b>"+pager.CurrentPageIndex.ToString()+"</b></font> 页";
-			pager.CustomInfoText+=" 总页数：<font ColCountor=\"blue\"><b>"+pager.PageCount.ToString()+"</b></font>";
+			pager.CustomInfoText="记录总数：<font color=\"blue\"><b>"+pager.RecordCount.ToString()+"</b></font>";
+			pager.CustomInfoText+=" 当前第 <font color=\"red\"><b>"+pager.CurrentPageIndex.ToString()+"</b></font> 页";
+			pager.CustomInfoText+=" 总页数：<font color=\"blue\"><b>"+pager.PageCount.ToString()+"</b></font>";
 		}
 
 

@@ -1,2 +1,9 @@
 -- The tests' own data, loaded after web/App_Data/schema.sql.
 INSERT INTO Users (UserName, PassWord, GroupID, IsPass, IsLock) VALUES ('pending', 'pw', 2, 0, 0), ('locked', 'pw', 2, 1, 1);
+INSERT INTO ProductCatalog (CatalogId, CatalogParentId, CatalogName, Dis) VALUES (1, 0, '男装', 100), (2, 1, '衬衫', 50), (3, 0, '女装', 100);
+INSERT INTO Products (ProductID, ProductName, CatalogID, ProductPrice, ProductRegiePrice, StockNumber, ProductPic) VALUES
+  ('S-01', '格子衬衫', 2, 200, 0, 10, 'M/L'), ('S-02', '定价衬衫', 2, 300, 150, 10, 'L'), ('S-03', '缺货衬衫', 2, 100, 0, 0, 'S'),
+  ('J-01', '男装夹克', 1, 400, 0, 10, 'XL');
+WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 17)
+  INSERT INTO Products (ProductID, ProductName, CatalogID, ProductPrice, StockNumber) SELECT 'D-' || i, '连衣裙' || i, 3, 100, 5 FROM n;
+UPDATE UserGroup SET Dis = 90 WHERE ID = 3;

@@ -1,6 +1,9 @@
 <%@ Page Language="c#" AutoEventWireup="false" %>
 <%@ Register TagPrefix="uc" TagName="ProductSearchBar" Src="controls/ProductSearchBar.ascx" %>
 <%@ Register TagPrefix="uc" TagName="UserLoginBox" Src="controls/UserLoginBox.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ProductInfoAreaList" Src="controls/ProductInfoAreaList.ascx" %>
+<%@ Register TagPrefix="uc" TagName="DIV_ProductInfoAreaList" Src="controls/DIV_ProductInfoAreaList.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SaleProductInfoList3" Src="controls/SaleProductInfoList3.ascx" %>
 <html>
 <head>
 <meta charset="utf-8">
@@ -12,6 +15,9 @@
 <form runat="server">
 <uc:UserLoginBox ID="UserLoginBox1" runat="server" />
 <uc:ProductSearchBar ID="ProductSearchBar1" runat="server" />
+<uc:ProductInfoAreaList ID="ProductInfoAreaList1" runat="server" />
+<uc:DIV_ProductInfoAreaList ID="DIV_ProductInfoAreaList1" runat="server" />
+<uc:SaleProductInfoList3 ID="SaleProductInfoList31" runat="server" />
 </form>
 </body>
 </html>

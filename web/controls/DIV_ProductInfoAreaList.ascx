@@ -1,0 +1,2 @@
+<%@ Control Language="c#" AutoEventWireup="false" Inherits="PelroDor.UI.DIV_ProductInfoAreaList" %>
+<div><asp:Literal ID="list" runat="server" /></div>

@@ -7,3 +7,7 @@ INSERT INTO Products (ProductID, ProductName, CatalogID, ProductPrice, ProductRe
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 17)
   INSERT INTO Products (ProductID, ProductName, CatalogID, ProductPrice, StockNumber) SELECT 'D-' || i, '连衣裙' || i, 3, 100, 5 FROM n;
 UPDATE UserGroup SET Dis = 90 WHERE ID = 3;
+INSERT INTO ProductCatalog (CatalogId, CatalogParentId, CatalogName, Dis) VALUES (4, 0, '配饰', 100);
+INSERT INTO Products (ID, ProductID, ProductName, CatalogID, ProductPrice, ProductRegiePrice, StockNumber, ProductMinNum, ProductPic, ProductContent, yanse, chengfen, PicPath, chimashu) VALUES
+  (101, 'B-01', '真皮腰带', 4, 50, 0, 20, 2, '110cm', '头层牛皮', '黑色', '牛皮', '/images/noimage.gif', 1),
+  (102, 'B-02', '丝巾', 4, 80, 60, 20, 3, '方巾', '桑蚕丝', '红色', '丝', '', 2);

@@ -30,7 +30,8 @@ namespace PelroDor.UI
         private void Page_Load(object sender, System.EventArgs e)
         {
             // 在此处放置用户代码以初始化页面
-            this.workdate.Text = System.DateTime.Now.ToShortDateString().ToString();
+            if (!Page.IsPostBack)
+                this.workdate.Text = System.DateTime.Now.ToShortDateString().ToString();
         }
 
 

@@ -101,7 +101,7 @@ public sealed class Browser
         return Send(request);
     }
 
-    /// <summary>Posts the last page back: its hidden inputs, filled fields, checked boxes and selected options,
+    /// <summary>Posts the last page back: its hidden inputs, filled fields and text areas, checked boxes and selected options,
     /// then the given fields (by their control ID) and the pressed button ("" when none).</summary>
     public string Post(string button, params (string name, string value)[] fields)
     {
@@ -119,6 +119,8 @@ public sealed class Browser
             if (!option.Success) option = Regex.Match(select.Groups[1].Value, "<option [^>]*>");
             if (option.Success) form[Attribute(select.Value, "name")] = Attribute(option.Value, "value");
         }
+        foreach (Match area in Regex.Matches(Html, "<textarea [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            form[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value.TrimStart('\r', '\n'));
         foreach (var (name, value) in fields)
             form[name.StartsWith("__") ? name : FullName(name)] = value;
         if (button != "")

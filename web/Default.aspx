@@ -4,6 +4,8 @@
 <%@ Register TagPrefix="uc" TagName="ProductInfoAreaList" Src="controls/ProductInfoAreaList.ascx" %>
 <%@ Register TagPrefix="uc" TagName="DIV_ProductInfoAreaList" Src="controls/DIV_ProductInfoAreaList.ascx" %>
 <%@ Register TagPrefix="uc" TagName="SaleProductInfoList3" Src="controls/SaleProductInfoList3.ascx" %>
+<%@ Register TagPrefix="uc" TagName="NewsCatalogList" Src="controls/NewsCatalogList.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SingleCatalogList" Src="controls/SingleCatalogList.ascx" %>
 <html>
 <head>
 <meta charset="utf-8">
@@ -18,6 +20,8 @@
 <uc:ProductInfoAreaList ID="ProductInfoAreaList1" runat="server" />
 <uc:DIV_ProductInfoAreaList ID="DIV_ProductInfoAreaList1" runat="server" />
 <uc:SaleProductInfoList3 ID="SaleProductInfoList31" runat="server" />
+<uc:NewsCatalogList ID="NewsCatalogList1" runat="server" />
+<uc:SingleCatalogList ID="SingleCatalogList1" runat="server" />
 </form>
 </body>
 </html>

@@ -12,6 +12,6 @@
 <tr><td>起订量</td><td><asp:Label ID="Label9" runat="server" /></td></tr>
 <tr><td>数量</td><td><asp:TextBox ID="Num" runat="server" /></td></tr>
 <tr><td>备注</td><td><asp:TextBox ID="mart" runat="server" /></td></tr>
-<tr><td></td><td><asp:ImageButton ID="ImageButton1" runat="server" ImageUrl="/images/noimage.gif" AlternateText="加入购物车" /> <asp:Label ID="info" runat="server" /></td></tr>
+<tr><td></td><td><asp:ImageButton ID="ImageButton1" runat="server" ImageUrl="/images/button.gif" AlternateText="加入购物车" /> <asp:Label ID="info" runat="server" /></td></tr>
 </table>
 <div><asp:Label ID="ProductContent" runat="server" /></div>

@@ -66,7 +66,7 @@ namespace PelroDor.UI
         public string GetWWW(string Url)
         {
             string host = Url.Substring(7, Url.Length - 7);
-            return host.Substring(0, host.Length - host.IndexOf("/") - 2);
+            return host.Substring(0, host.IndexOf("/"));
         }
 
         private void close()

@@ -112,9 +112,9 @@ namespace PelroDor.UI
 
                 double SalePrice1 = Convert.ToDouble(question1) * dis / 100d * Producr_dis / 100d * UserGroup / 100d;
 
-                if (Convert.ToInt16(P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductRegiePrice"]) > 0)
+                if (Convert.ToDouble(P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductRegiePrice"]) > 0)
                 {
-                    int rp = Convert.ToInt16(dt.Rows[0]["ProductRegiePrice"]) * dis / 100;
+                    double rp = Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis / 100;
                     Label5.Text = rp.ToString("n");
                 }
                 else
@@ -215,6 +215,7 @@ namespace PelroDor.UI
 
         private void Button1_Click(object sender, System.EventArgs e)
         {
+            if (Session["UserID"] == null) { Page_Init(); return; }  //登录超时：提示登录
             try
             {
                 if (Convert.ToInt32(Num.Text) < Convert.ToInt32(Label9.Text))
@@ -247,7 +248,7 @@ namespace PelroDor.UI
             PelroDor.Business.Orders Orders = new PelroDor.Business.Orders();
             PelroDor.Business.Products product = new PelroDor.Business.Products();
             int result = Orders.Add_Cart(System.Web.HttpUtility.UrlDecode(Session["UserID"].ToString()), Label1.Text.ToString(), Convert.ToInt32(Num.Text), Convert.ToDouble(GetPrice()), ProductPic.Text.ToString(), mart.Text.ToString(), Request.QueryString["PID"], Convert.ToInt16(product.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["chimashu"]));
-            Orders.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
+            if (result == 1) Orders.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
             if (result == 1)
                 MB.submit_box_No("已成功将此信息添加到购物车中！");
             else if (result == 3)

@@ -61,7 +61,7 @@ namespace PelroDor.UI
             Business.JoinInfo JI = new Business.JoinInfo();
             int r = JI.AddJoinInfo(realname.Text.ToString(),tel1.Text.ToString(),tel2.Text.ToString(),email.Text.ToString(),mobile.Text.ToString(),address.Text.ToString(),zip.Text.ToString(),Convert.ToInt32(businesstype.SelectedValue.ToString()),Convert.ToInt32(opentime.SelectedValue.ToString()),Convert.ToInt32(liaojie.SelectedValue.ToString()),Convert.ToInt32(kanfa.SelectedValue.ToString()),txt.Text.ToString(),city.SelectedValue.ToString());
             if(r==1)
-               Response.Write("<script>alert('提交成功！我们会尽快处理！');window.location='" + System.Web.HttpContext.Current.Request.Url.ToString() + "'</script>");
+               Response.Write("<script>alert('提交成功！我们会尽快处理！');window.location='" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpContext.Current.Request.Url.ToString()) + "'</script>");
             else
                 Response.Write("<script>alert('提交失败，请重新提交..')</script>");
 

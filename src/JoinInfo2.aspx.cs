@@ -75,7 +75,7 @@ namespace PelroDor.UI
 
                 int r = JI.AddJoinInfo(realname.Text.ToString(), "-", tel2.Text.ToString(), "-", mobile.Text.ToString(), address.Text.ToString(), "-", 0, 0, 0, 0, txt.Text.ToString(), city.SelectedValue.ToString());
                 if (r == 1)
-                    Response.Write("<script>alert('提交成功！我们会尽快处理！');window.location='" + System.Web.HttpContext.Current.Request.Url.ToString() + "'</script>");
+                    Response.Write("<script>alert('提交成功！我们会尽快处理！');window.location='" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpContext.Current.Request.Url.ToString()) + "'</script>");
                     else
                     Response.Write("<script>alert('提交失败，请重新提交..')</script>");
             }

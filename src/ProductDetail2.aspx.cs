@@ -108,17 +108,17 @@ namespace PelroDor.UI
             Label9.Text = (dt.Rows[0]["ProductMinNum"]).ToString();
            
             pp = (dt.Rows[0]["ProductPic"]).ToString();
-            p.UpdateProductReadCount(Convert.ToInt32(ID));
+            if (!Page.IsPostBack) p.UpdateProductReadCount(Convert.ToInt32(ID));
             if (Session["UserID"] != null)
             {
 
-                Label9.Text = ((p.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"]))).Rows[0]["ProductMinNum"]).ToString();
-                stock.Text = ((p.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"]))).Rows[0]["StockNumber"]).ToString();
+                Label9.Text = ((p.GetProductInfo(Convert.ToInt32(ID))).Rows[0]["ProductMinNum"]).ToString();
+                stock.Text = ((p.GetProductInfo(Convert.ToInt32(ID))).Rows[0]["StockNumber"]).ToString();
                 this.StockNumber = stock.Text;
-                if (Convert.ToInt16(dt.Rows[0]["ProductRegiePrice"]) > 0)//是否设置固定价格
+                if (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) > 0)//是否设置固定价格
                 {
                     int dis = Convert.ToInt32(Session["dis"]);//折扣
-                    int TxtPrice = (Convert.ToInt16(dt.Rows[0]["ProductRegiePrice"]) * dis) / 100;
+                    double TxtPrice = (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis) / 100;
                     dinghuojia.Text = "￥" + TxtPrice.ToString("n");
                     price = TxtPrice.ToString();
                 }
@@ -189,6 +189,7 @@ namespace PelroDor.UI
         //生成订货单
         private void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
+            if (Session["UserID"] == null) return;  //登录超时：Page_Init 已显示登录链接
 			try
 			{
 				if(Convert.ToInt32(Num.Text)<=0)
@@ -214,7 +215,7 @@ namespace PelroDor.UI
             Products p = new Products();
 
             int id = o.Add_Cart(HttpUtility.UrlDecode(Session["UserID"].ToString()), productid.Text.ToString(), Convert.ToInt32(Num.Text), Convert.ToDouble(GetPrice()), "", mart.Text.ToString(), Request.QueryString["PID"],Convert.ToInt16(p.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["chimashu"]));
-            o.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
+            if (id == 1) o.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
             if (id == 1) MB.submit_box_No("已成功将此信息添加到购物车中！");
             else if (id == 3) MB.submit_box_No("此产品为同类不同款式商品，请直接在购物车里修改该商品的订单量", HttpContext.Current.Request.Url.ToString());
             else MB.submit_box_No("添加失败，请重新提交..");

@@ -60,7 +60,7 @@ namespace PelroDor.UI
             Projects p = new Projects();
             int flag = p.AddProjects(this.realname.Text.ToString(), this.sex.SelectedValue.ToString(), this.tel.Text.ToString(), this.workdate.Text.ToString(), this.worktype.SelectedValue.ToString(), this.workarea.Text.ToString(), this.workproduct.Text.ToString(), this.zip.Text.ToString(), this.address.Text.ToString(), this.remarks.Text.ToString());
             if (flag == 1)
-                Response.Write("<script>alert('提交成功！我们会尽快处理！');window.location='" + System.Web.HttpContext.Current.Request.Url.ToString() + "'</script>");
+                Response.Write("<script>alert('提交成功！我们会尽快处理！');window.location='" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpContext.Current.Request.Url.ToString()) + "'</script>");
             else
                 Response.Write("<script>alert('提交失败，请重新提交..')</script>");
         }

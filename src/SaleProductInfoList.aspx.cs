@@ -251,10 +251,10 @@ namespace PelroDor.UI
         {
             
             DataTable dt = N.GetProductInfo(Convert.ToInt32(id));
-            if (Convert.ToInt16(dt.Rows[0]["ProductRegiePrice"]) > 0)//是否设置固定价格
+            if (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) > 0)//是否设置固定价格
             {
                 int dis = Convert.ToInt32(Session["dis"]);//折扣               
-                int TxtPrice = (Convert.ToInt16(dt.Rows[0]["ProductRegiePrice"]) * dis) / 100;//折扣价格
+                double TxtPrice = (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis) / 100;//折扣价格
                 return TxtPrice.ToString("n");
             }
             else//否则从用户折扣获取

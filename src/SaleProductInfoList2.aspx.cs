@@ -187,10 +187,10 @@ namespace PelroDor.UI
 			if (Session["UserID"]!=null  ||IsDebug=="1" )
 			{
 				DataTable  dt=N.GetProductInfo(Convert.ToInt32(id));
-				if (Convert.ToInt16(dt.Rows[0]["ProductRegiePrice"]) >0)
+				if (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) >0)
 				{
 					int dis= Convert.ToInt32(Session["dis"]) ;
-					int PPPX=Convert.ToInt16(dt.Rows[0]["ProductRegiePrice"]) * dis/100;
+					double PPPX=Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis/100;
 
 					return "￥"+PPPX.ToString("n");
 				}

@@ -57,7 +57,7 @@ namespace PelroDor.UI
 					{Sex.SelectedValue =dt.Rows[0]["Sex"].ToString();}
 					catch
 					{Sex.SelectedValue="0";}
-					Label1.Text =new Business.UserGroup().GetUserGroupName( (int)Convert.ToInt16(new Business.User().GetUserInfo( Session["UserID"].ToString()).Rows[0]["GroupID"])) ;
+					Label1.Text =new Business.UserGroup().GetUserGroupName( (int)Convert.ToInt16(dt.Rows[0]["GroupID"])) ;
 					Tel.Text =dt.Rows[0]["Tel"].ToString();
 					Mobile.Text =dt.Rows[0]["Mobile"].ToString();
 					QQ.Text =dt.Rows[0]["QQ"].ToString();
@@ -99,6 +99,7 @@ namespace PelroDor.UI
 		
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			if (Session["UserID"]==null) { MB.submit_box_No("您未登录，请先登录！",_URL); return; }
 			if (PWD1.Text!="")
 				U.ChangePWD(HttpUtility.UrlDecode(Session["UserID"].ToString()),PWD1.Text.ToString());
 			int ch=U.UpdateUserInfo(Email.Text.ToString(),RealName.Text.ToString(),Tel.Text.ToString(),Mobile.Text.ToString(),QQ.Text.ToString(),MSN.Text.ToString(),Sex.SelectedValue.ToString() ,Address.Text.ToString(),Zip.Text.ToString(),Mark.SelectedValue.ToString()  ,HttpUtility.UrlDecode(Session["UserID"].ToString()) ,new Business.User() .GetUserGroupStatic().ToString());

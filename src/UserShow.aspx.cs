@@ -54,28 +54,29 @@ namespace PelroDor.UI
         {
             if (Session["UserID"] != null && Session["UserID"].ToString() != "" || ToolHelper.MySession.GetSession("MasterID") != null)
             {
-                UserName.Text = Request.QueryString["UserID"].ToString();
-                DataTable dt = U.GetUserInfo(System.Web.HttpContext.Current.Server.UrlDecode(Request.QueryString["UserID"].ToString()));
+                UserName.Text = Server.HtmlEncode(Request.QueryString["UserID"]);
+                DataTable dt = U.GetUserInfo(System.Web.HttpContext.Current.Server.UrlDecode(Request.QueryString["UserID"]));
+                if (dt.Rows.Count == 0) { Response.Write("没找到此会员信息！"); return; }
 
-                if (dt.Rows[0]["Email"] != null) Email.Text = dt.Rows[0]["Email"].ToString();
+                if (dt.Rows[0]["Email"].ToString() != "") Email.Text = dt.Rows[0]["Email"].ToString();
                 else Email.Text = "[未填写]";
                 if (dt.Rows[0]["Sex"].ToString() == "0") Sex.Text = "男士";
                 else Sex.Text = "女士";
-                if (dt.Rows[0]["Address"] != null) Address.Text = dt.Rows[0]["Address"].ToString();
+                if (dt.Rows[0]["Address"].ToString() != "") Address.Text = dt.Rows[0]["Address"].ToString();
                 else Address.Text = "[未填写]";
-                if (dt.Rows[0]["Zip"] != null) Zip.Text = dt.Rows[0]["Zip"].ToString();
+                if (dt.Rows[0]["Zip"].ToString() != "") Zip.Text = dt.Rows[0]["Zip"].ToString();
                 else Zip.Text = "[未填写]";
-                if (dt.Rows[0]["RegTime"] != null) RegTime.Text = dt.Rows[0]["RegTime"].ToString();
+                if (dt.Rows[0]["RegTime"].ToString() != "") RegTime.Text = dt.Rows[0]["RegTime"].ToString();
                 else RegTime.Text = "--";
-                if (dt.Rows[0]["Tel"] != null) Tel.Text = dt.Rows[0]["Tel"].ToString();
+                if (dt.Rows[0]["Tel"].ToString() != "") Tel.Text = dt.Rows[0]["Tel"].ToString();
                 else Tel.Text = "[未填写]";
-                if (dt.Rows[0]["Mobile"] != null) Mobile.Text = dt.Rows[0]["Mobile"].ToString();
+                if (dt.Rows[0]["Mobile"].ToString() != "") Mobile.Text = dt.Rows[0]["Mobile"].ToString();
                 else Mobile.Text = "[未填写]";
-                if (dt.Rows[0]["QQ"] != null) QQ.Text = dt.Rows[0]["QQ"].ToString();
+                if (dt.Rows[0]["QQ"].ToString() != "") QQ.Text = dt.Rows[0]["QQ"].ToString();
                 else QQ.Text = "[未填写]";
-                if (dt.Rows[0]["MSN"] != null) MSN.Text = dt.Rows[0]["MSN"].ToString();
+                if (dt.Rows[0]["MSN"].ToString() != "") MSN.Text = dt.Rows[0]["MSN"].ToString();
                 else MSN.Text = "[未填写]";
-                if (dt.Rows[0]["RealName"] != null) RealName.Text = dt.Rows[0]["RealName"].ToString();
+                if (dt.Rows[0]["RealName"].ToString() != "") RealName.Text = dt.Rows[0]["RealName"].ToString();
                 else RealName.Text = "[未填写]";
 
             }

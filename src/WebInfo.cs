@@ -38,7 +38,10 @@ namespace PelroDor.UI
 			string strWhere="0";
 			if (HttpContext.Current.Request["ID"]!=null)strWhere=HttpContext.Current.Request["ID"].ToString();
 			DataTable dt=obj.GetNewsInfo(Convert.ToInt32(strWhere));
-			return dt.Rows[0]["NewsTitle"].ToString();
+			if (dt.Rows.Count>0)
+				return dt.Rows[0]["NewsTitle"].ToString();
+			else
+				return"";
 		}
 		/// <summary>
 		/// 资讯所属目录路径

@@ -150,6 +150,7 @@ namespace PelroDor.UI
 
          private void Button2_Click(object sender, System.EventArgs e)
         {
+            if (Session["UserID"] == null) { Page_Init(); return; }  //登录超时：提示登录
             int r = O.AddOrders(Session["UserID"].ToString());
             if (r == 1)
                 MB.submit_box_No("您的订单已提交成功！我们会尽快处理");

@@ -73,6 +73,10 @@ public class MemberTests(SiteFixture site)
         Assert.Contains("操作成功！", browser.Post("Button1", ("PWD1", "new"), ("PWD2", "new"), ("Tel", "010-123"), ("Sex", "1")));
         Assert.Contains(">010-123</span>", browser.Get("/member/UserShow.aspx?UserID=mod1"));
         Assert.Contains(">女士</span>", browser.Html);
+        Assert.Contains(">a&lt;1</span>", browser.Get("/member/UserShow.aspx?UserID=a<1"));
+        Assert.Contains("没找到此会员信息！", browser.Get("/member/UserShow.aspx"));
+        browser.Get("/member/Default.aspx");
+        Assert.Contains("alert('您未登录，请先登录！')", new Browser(site) { Html = browser.Html, Response = browser.Response }.Post("Button1"));
         var again = new Browser(site);
         again.Get("/");
         Assert.Contains("没有该帐号或密码错误！", again.Post("Button1", ("UserName", "mod1"), ("PWD1", "pw")));

@@ -31,7 +31,10 @@ public class OrderTests(SiteFixture site)
         Assert.Contains("已成功将此信息添加到购物车中！", browser.Post("ImageButton1", ("Num", "3"), ("mart", "加急")));
         Assert.Contains("此产品为同类不同款式商品，请直接在购物车里修改该商品的订单量", browser.Post("ImageButton1", ("Num", "2")));
         Assert.Equal("B-01|40.0|3|加急|101", site.Sql("SELECT ProductID, ProductPrice, Num, mart, PID FROM Cart WHERE UserID='detail1';"));
-        Assert.Equal(stock - 5, Stock(101));
+        Assert.Equal(stock - 3, Stock(101));
+        var expired = new Browser(site) { Html = browser.Html, Response = browser.Response };
+        Assert.Contains("<a href=\"/login.aspx\">请先登录！</a>", expired.Post("ImageButton1", ("Num", "1")));
+        Assert.Contains(">￥44.40<", browser.Get("/ProductDetail.aspx?PID=103"));
     }
 
     [Fact]
@@ -48,7 +51,11 @@ public class OrderTests(SiteFixture site)
         Assert.Contains("添加失败，订购数量应大于起定量..", browser.Post("Button1", ("Num", "2")));
         Assert.Contains("添加失败，当前剩余库存量为" + stock + "..", browser.Post("Button1", ("Num", (stock + 1).ToString())));
         Assert.Contains("已成功将此信息添加到购物车中！", browser.Post("Button1", ("Num", "4")));
+        Assert.Contains("此产品为同类不同款式商品", browser.Post("Button1", ("Num", "4")));
         Assert.Equal("B-02|48.0|4|2|方巾", site.Sql("SELECT ProductID, ProductPrice, Num, chimashu, ProductPic FROM Cart WHERE UserID='agent1';"));
+        Assert.Equal(stock - 4, Stock(102));
+        Assert.Contains("登录超时，请重新登陆!", new Browser(site) { Html = browser.Html, Response = browser.Response }.Post("Button1", ("Num", "4")));
+        Assert.Contains(">44.40<", browser.Get("/member/Buy.aspx?PID=103"));
     }
 
     [Fact]
@@ -77,6 +84,7 @@ public class OrderTests(SiteFixture site)
         Assert.DoesNotContain("丝巾", html);
         Assert.Contains("<b>250.00元</b>", html);
 
+        Assert.Contains("您未登录，请先登录！", new Browser(site) { Html = browser.Html, Response = browser.Response }.Post("Button2"));
         Assert.Contains("您的订单已提交成功！我们会尽快处理", browser.Post("Button2"));
         Assert.Equal("250.0|B-01|5", site.Sql("SELECT OrderSum, ProductID, Num FROM Orders JOIN OrderDetail ON OrderID = Orders.ID WHERE UserID='cart1';"));
         Assert.Equal("0", site.Sql("SELECT COUNT(*) FROM Cart WHERE UserID='cart1';"));

@@ -72,5 +72,9 @@ public class ProductTests(SiteFixture site)
         Assert.Contains("零售价：200.00 订货价：72.00 <a href=\"/member/Buy.aspx?PID=1\"", html);
         Assert.Contains("零售价：300.00 订货价：120.00 <a href=\"/member/Buy.aspx?PID=2\"", html);
         Assert.Contains("零售价：100.00 订货价：36.00 暂时缺货", html);
+        // fixed price 55.5 at 80%
+        Assert.Contains("零售价：80.00 订货价：44.40 <a href=\"/member/Buy.aspx?PID=103\"", browser.Get("/member/products.aspx?PCatalogID=4"));
+        Assert.Contains("零售价：80.00 订货价：￥44.40 ", browser.Get("/productlist.aspx?PCatalogID=4"));
+        Assert.Contains("零售价：80.00 订货价：￥44.40 ", browser.Get("/"));
     }
 }

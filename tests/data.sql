@@ -10,7 +10,8 @@ UPDATE UserGroup SET Dis = 90 WHERE ID = 3;
 INSERT INTO ProductCatalog (CatalogId, CatalogParentId, CatalogName, Dis) VALUES (4, 0, '配饰', 100);
 INSERT INTO Products (ID, ProductID, ProductName, CatalogID, ProductPrice, ProductRegiePrice, StockNumber, ProductMinNum, ProductPic, ProductContent, yanse, chengfen, PicPath, chimashu) VALUES
   (101, 'B-01', '真皮腰带', 4, 50, 0, 20, 2, '110cm', '头层牛皮', '黑色', '牛皮', '/images/noimage.gif', 1),
-  (102, 'B-02', '丝巾', 4, 80, 60, 20, 3, '方巾', '桑蚕丝', '红色', '丝', '', 2);
+  (102, 'B-02', '丝巾', 4, 80, 60, 20, 3, '方巾', '桑蚕丝', '红色', '丝', '', 2),
+  (103, 'B-03', '长巾', 4, 80, 55.5, 20, 1, '长款', '', '', '', '', 1);
 INSERT INTO NewsCatalog (CatalogID, CatalogParentID, CatalogName) VALUES (1, 0, '公司新闻'), (2, 0, '行业资讯');
 INSERT INTO News (ID, CatalogID, NewsTitle, NewsSource, NewsContent, PicPath, ReadCount, CreateTime) VALUES
   (1, 1, '春季订货会召开', '本站', '订货会在上海举行', '/images/noimage.gif', 5, '2026-03-01 10:00:00');

@@ -18,7 +18,7 @@ namespace ToolHelper
 		/// </summary>
 		public void submit_box_No(string msg, string url)
 		{
-			HttpContext.Current.Response.Write("<script>alert('" + msg + "');window.location='" + url + "';</script>");
+			HttpContext.Current.Response.Write("<script>alert('" + msg + "');window.location='" + HttpUtility.JavaScriptStringEncode(url) + "';</script>");
 		}
 	}
 }

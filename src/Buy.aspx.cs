@@ -75,14 +75,13 @@ namespace PelroDor.UI
 
                 Business.Products P = new PelroDor.Business.Products();
 
-                string question3 = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductName"].ToString();
-                string question2 = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductID"].ToString();
-                string question1 = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductPrice"].ToString();
+                string productName = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductName"].ToString();
+                string productId = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductID"].ToString();
+                string productPrice = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductPrice"].ToString();
                 Label9.Text = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductMinNum"].ToString();
  
                 stock.Text = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["StockNumber"].ToString();
 
-                double sy = Convert.ToDouble(P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductPrice"].ToString());
                 double SalePrice = Convert.ToDouble(P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductPrice"]);
                 buymarket.Text = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["buymarket"].ToString();
                 Label4.Text = SalePrice.ToString("n");
@@ -91,26 +90,18 @@ namespace PelroDor.UI
                 DataTable dt = N.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"]));
 
                 //会员组折扣
-                int UserGroup = new PelroDor.Business.UserGroup().GetUserGroupDis(Convert.ToInt32(new PelroDor.Business.User().GetUserInfo(Session["UserID"].ToString()).Rows[0]["GroupID"]));
+                int userG = new PelroDor.Business.UserGroup().GetUserGroupDis(Convert.ToInt32(new PelroDor.Business.User().GetUserInfo(Session["UserID"].ToString()).Rows[0]["GroupID"]));
                 StockNumber = stock.Text;
 
                 //获取厂家折扣
-                int dis = 100;           
+                int dis = Convert.ToInt32(Session["dis"]);
 
-                dis = Convert.ToInt32(Session["dis"]);
-
-                double tProductPrice;
-
-                tProductPrice = Convert.ToDouble(question1);
-                
 
 
                 //折扣更改
-                int Producr_dis = 100;
+                int catalogDIS = P.GetCatalogDis(Convert.ToInt32(P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["CatalogID"].ToString()));
 
-                Producr_dis = P.GetCatalogDis(Convert.ToInt32(P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["CatalogID"].ToString()));
-
-                double SalePrice1 = Convert.ToDouble(question1) * dis / 100d * Producr_dis / 100d * UserGroup / 100d;
+                double SalePrice1 = Convert.ToDouble(productPrice) * dis / 100d * catalogDIS / 100d * userG / 100d;
 
                 if (Convert.ToDouble(P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductRegiePrice"]) > 0)
                 {
@@ -123,11 +114,11 @@ namespace PelroDor.UI
                 }
 
 
-                Label1.Text = question2;
+                Label1.Text = productId;
 
 
 
-                Label2.Text = question3;
+                Label2.Text = productName;
                 
                 ProductPic.Text = P.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["ProductPic"].ToString();
                 
@@ -183,12 +174,7 @@ namespace PelroDor.UI
 
         private string GetPrice()
         {
-            string tprice = "0";
-
-                tprice = Label5.Text;
-           
-
-            return tprice;
+            return Label5.Text;
         }
 
         #region Web 窗体设计器生成的代码

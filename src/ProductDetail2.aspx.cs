@@ -130,11 +130,11 @@ namespace PelroDor.UI
                         zhekou = new UserGroup().GetUserGroupDis(Convert.ToInt32(new User().GetUserInfo(Session["UserID"].ToString()).Rows[0]["GroupID"]));
                     }
                     catch { }
-                    //hjk代表商品类别的折扣               
-                    int hjk = p.GetCatalogDis(Convert.ToInt16(dt.Rows[0]["Catalogid"]));
+                    //商品类别的折扣               
+                    int catalogDIS = p.GetCatalogDis(Convert.ToInt16(dt.Rows[0]["Catalogid"]));
                     int dis = Convert.ToInt32(Session["dis"]);//公司折扣
 
-                    double TxtPrice = (Convert.ToDouble(dt.Rows[0]["ProductPrice"]) * dis / 100) * hjk / 100 * zhekou / 100;
+                    double TxtPrice = (Convert.ToDouble(dt.Rows[0]["ProductPrice"]) * dis / 100) * catalogDIS / 100 * zhekou / 100;
                     dinghuojia.Text = "￥" + TxtPrice.ToString("n");
                     price = TxtPrice.ToString();
 

@@ -247,7 +247,7 @@ namespace PelroDor.UI
         /// <summary>
         /// 根据ID得到产品最新价格
         /// </summary>
-        public string UL(string PP2, string id)
+        public string UL(string productPrice, string id)
         {
             
             DataTable dt = N.GetProductInfo(Convert.ToInt32(id));
@@ -265,19 +265,19 @@ namespace PelroDor.UI
                     zhekou = new UserGroup().GetUserGroupDis(Convert.ToInt32(new User().GetUserInfo(Session["UserID"].ToString()).Rows[0]["GroupID"]));
                 }
                 catch { }
-                //hjk代表商品类别的折扣
+                //商品类别的折扣
                
-                int hjk = N.GetCatalogDis(Convert.ToInt16(dt.Rows[0]["Catalogid"]));
+                int catalogDIS = N.GetCatalogDis(Convert.ToInt16(dt.Rows[0]["Catalogid"]));
                 int dis = Convert.ToInt32(Session["dis"]);//公司折扣
 
                 if (this.IsDebug == "1")
                 {
-                    double TxtPrice = (Convert.ToDouble(PP2) * hjk / 100);
+                    double TxtPrice = (Convert.ToDouble(productPrice) * catalogDIS / 100);
                     return TxtPrice.ToString("n");
                 }
                 else
                 {
-                    double TxtPrice = (Convert.ToDouble(PP2) * dis / 100) * hjk  / 100 * zhekou / 100;
+                    double TxtPrice = (Convert.ToDouble(productPrice) * dis / 100) * catalogDIS  / 100 * zhekou / 100;
                     return TxtPrice.ToString("n");
                 }
                

@@ -181,7 +181,7 @@ namespace PelroDor.UI
 		{
 			return Convert.ToDouble(p).ToString("n");
 		}
-		public string UL(string PP2,string id)
+		public string UL(string productPrice,string id)
 		{
 
 			if (Session["UserID"]!=null  ||IsDebug=="1" )
@@ -190,9 +190,9 @@ namespace PelroDor.UI
 				if (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) >0)
 				{
 					int dis= Convert.ToInt32(Session["dis"]) ;
-					double PPPX=Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis/100;
+					double TxtPrice=Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis/100;
 
-					return "￥"+PPPX.ToString("n");
+					return "￥"+TxtPrice.ToString("n");
 				}
 				else
 				{
@@ -205,17 +205,17 @@ namespace PelroDor.UI
 					catch{}
             
 					//分类统一折扣率
-					int catalogDIS= N.GetCatalogDis( (int)Convert.ToInt16(dt.Rows[0]["Catalogid"])) ;
+					int catalogDIS= N.GetCatalogDis( Convert.ToInt16(dt.Rows[0]["Catalogid"])) ;
 					int dis= Convert.ToInt32(Session["dis"]) ;
 					if (IsDebug=="1")
 					{
-						double PPPX=Convert.ToDouble(PP2)*catalogDIS/100;
-						return "￥"+PPPX.ToString("n");
+						double TxtPrice=Convert.ToDouble(productPrice)*catalogDIS/100;
+						return "￥"+TxtPrice.ToString("n");
 					}
 					else
 					{
-						double PPPX=Convert.ToDouble(PP2)*dis/100*catalogDIS/100 * userG/100;
-						return "￥"+PPPX.ToString("n");
+						double TxtPrice=Convert.ToDouble(productPrice)*dis/100*catalogDIS/100 * userG/100;
+						return "￥"+TxtPrice.ToString("n");
 					}
 				}
 			}

@@ -129,10 +129,10 @@ namespace PelroDor.UI
 			if( Request.QueryString["keyword"]!=null)
 				keyword=Request.QueryString["keyword"].ToString();
 			if(keyword=="")
-			DataList1.DataSource=N.GetProductListUIB(keyword,Convert.ToInt32(_CatalogID),1,(int)Convert.ToInt16(InfoCount));
+			DataList1.DataSource=N.GetProductListUIB(keyword,Convert.ToInt32(_CatalogID),1,Convert.ToInt16(InfoCount));
 
 			else
-				DataList1.DataSource=N.GetProductListUIB(keyword,0,1,(int)Convert.ToInt16(InfoCount));
+				DataList1.DataSource=N.GetProductListUIB(keyword,0,1,Convert.ToInt16(InfoCount));
 
 			DataList1.RepeatColumns=Convert.ToInt32(_ColCount);
 			DataList1.DataBind();
@@ -162,7 +162,7 @@ namespace PelroDor.UI
 		{
 			return Convert.ToDouble(p).ToString("n");
 		}
-		public string UL(string PP2,string id)
+		public string UL(string productPrice,string id)
 		{
 
 			if (Session["UserID"]!=null  ||IsDebug=="1" )
@@ -171,9 +171,9 @@ namespace PelroDor.UI
 				if (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) >0)
 				{
 					int dis= Convert.ToInt32(Session["dis"]) ;
-					double PPPX=Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis/100;
+					double TxtPrice=Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) * dis/100;
 
-					return "￥"+PPPX.ToString("n");
+					return "￥"+TxtPrice.ToString("n");
 				}
 				else
 				{
@@ -186,18 +186,18 @@ namespace PelroDor.UI
 					catch{}
             
 					//分类统一折扣率
-					int catalogDIS= N.GetCatalogDis( (int)Convert.ToInt16(dt.Rows[0]["Catalogid"])) ;
+					int catalogDIS= N.GetCatalogDis( Convert.ToInt16(dt.Rows[0]["Catalogid"])) ;
 					int dis= Convert.ToInt32(Session["dis"]) ;
 					if (IsDebug=="1")
 					{
-						double PPPX=Convert.ToDouble(PP2)*catalogDIS/100;
-						return "￥"+PPPX.ToString("n");
+						double TxtPrice=Convert.ToDouble(productPrice)*catalogDIS/100;
+						return "￥"+TxtPrice.ToString("n");
 
 					}
 					else
 					{
-						double PPPX=Convert.ToDouble(PP2)*dis/100*catalogDIS/100 * userG/100;
-						return "￥"+PPPX.ToString("n");
+						double TxtPrice=Convert.ToDouble(productPrice)*dis/100*catalogDIS/100 * userG/100;
+						return "￥"+TxtPrice.ToString("n");
 						
 					}
 				}

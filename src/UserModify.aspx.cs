@@ -57,7 +57,7 @@ namespace PelroDor.UI
 					{Sex.SelectedValue =dt.Rows[0]["Sex"].ToString();}
 					catch
 					{Sex.SelectedValue="0";}
-					Label1.Text =new Business.UserGroup().GetUserGroupName( (int)Convert.ToInt16(dt.Rows[0]["GroupID"])) ;
+					Label1.Text =new Business.UserGroup().GetUserGroupName( Convert.ToInt16(dt.Rows[0]["GroupID"])) ;
 					Tel.Text =dt.Rows[0]["Tel"].ToString();
 					Mobile.Text =dt.Rows[0]["Mobile"].ToString();
 					QQ.Text =dt.Rows[0]["QQ"].ToString();

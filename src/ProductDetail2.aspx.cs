@@ -105,15 +105,15 @@ namespace PelroDor.UI
             }
 
 
-            Label9.Text = (dt.Rows[0]["ProductMinNum"]).ToString();
+            Label9.Text = dt.Rows[0]["ProductMinNum"].ToString();
            
-            pp = (dt.Rows[0]["ProductPic"]).ToString();
+            pp = dt.Rows[0]["ProductPic"].ToString();
             if (!Page.IsPostBack) p.UpdateProductReadCount(Convert.ToInt32(ID));
             if (Session["UserID"] != null)
             {
 
-                Label9.Text = ((p.GetProductInfo(Convert.ToInt32(ID))).Rows[0]["ProductMinNum"]).ToString();
-                stock.Text = ((p.GetProductInfo(Convert.ToInt32(ID))).Rows[0]["StockNumber"]).ToString();
+                Label9.Text = p.GetProductInfo(Convert.ToInt32(ID)).Rows[0]["ProductMinNum"].ToString();
+                stock.Text = p.GetProductInfo(Convert.ToInt32(ID)).Rows[0]["StockNumber"].ToString();
                 this.StockNumber = stock.Text;
                 if (Convert.ToDouble(dt.Rows[0]["ProductRegiePrice"]) > 0)//是否设置固定价格
                 {
@@ -145,24 +145,24 @@ namespace PelroDor.UI
         }
         private string InitMinNum()
         {
-            string ms = new User().GetUserGroupStatic().ToString();
-            string ss = "";
-            switch (ms)
+            string ug = new User().GetUserGroupStatic().ToString();
+            string r = "";
+            switch (ug)
             {
                 case "2":
-                    ss = "ProductMinNum";
+                    r = "ProductMinNum";
                     break;
                 case "3":
-                    ss = "ProductMinNumAgent";
+                    r = "ProductMinNumAgent";
                     break;
             }
-            return ss;
+            return r;
         }
         string price = "0";
         private string GetPrice()
         {
 
-            return price.ToString();
+            return price;
 
         }
 
@@ -214,10 +214,10 @@ namespace PelroDor.UI
             Orders o = new Orders();
             Products p = new Products();
 
-            int id = o.Add_Cart(HttpUtility.UrlDecode(Session["UserID"].ToString()), productid.Text.ToString(), Convert.ToInt32(Num.Text), Convert.ToDouble(GetPrice()), "", mart.Text.ToString(), Request.QueryString["PID"],Convert.ToInt16(p.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["chimashu"]));
-            if (id == 1) o.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
-            if (id == 1) MB.submit_box_No("已成功将此信息添加到购物车中！");
-            else if (id == 3) MB.submit_box_No("此产品为同类不同款式商品，请直接在购物车里修改该商品的订单量", HttpContext.Current.Request.Url.ToString());
+            int result = o.Add_Cart(HttpUtility.UrlDecode(Session["UserID"].ToString()), productid.Text.ToString(), Convert.ToInt32(Num.Text), Convert.ToDouble(GetPrice()), "", mart.Text.ToString(), Request.QueryString["PID"],Convert.ToInt16(p.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["chimashu"]));
+            if (result == 1) o.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
+            if (result == 1) MB.submit_box_No("已成功将此信息添加到购物车中！");
+            else if (result == 3) MB.submit_box_No("此产品为同类不同款式商品，请直接在购物车里修改该商品的订单量", HttpContext.Current.Request.Url.ToString());
             else MB.submit_box_No("添加失败，请重新提交..");
         }
 

@@ -48,12 +48,12 @@ namespace PelroDor.UI
             }
         }
 
-        public string GetType(string a)
+        public string GetType(string productId)
         {
             Business.ProductCatalog dp = new Business.ProductCatalog();
             try
             {
-                return dp.GetCatalogName(Convert.ToInt32(P.GetProductInfo(a).Rows[0]["CatalogID"]));
+                return dp.GetCatalogName(Convert.ToInt32(P.GetProductInfo(productId).Rows[0]["CatalogID"]));
             }
             catch
             {
@@ -61,12 +61,12 @@ namespace PelroDor.UI
             }
         }
 
-        public string GetSaleSum(string a, string b,string chimashu)
+        public string GetSaleSum(string productId, string num,string chimashu)
         {
             try
             {
-                double ba = Convert.ToDouble(P.GetProductInfo(a).Rows[0]["ProductPrice"]) * Convert.ToInt32(b) * Convert.ToInt32(chimashu);
-                return ba.ToString("n2") + "元";
+                double sum = Convert.ToDouble(P.GetProductInfo(productId).Rows[0]["ProductPrice"]) * Convert.ToInt32(num) * Convert.ToInt32(chimashu);
+                return sum.ToString("n2") + "元";
             }
             catch
             {
@@ -74,12 +74,12 @@ namespace PelroDor.UI
             }
         }
 
-        public string GetSalePrice(string a)
+        public string GetSalePrice(string productId)
         {
             try
             {
-                double b =Convert.ToDouble( P.GetProductInfo(a).Rows[0]["ProductPrice"]);
-                return b.ToString("n2") + "元";
+                double price =Convert.ToDouble( P.GetProductInfo(productId).Rows[0]["ProductPrice"]);
+                return price.ToString("n2") + "元";
             }
             catch
             {
@@ -94,7 +94,7 @@ namespace PelroDor.UI
         /// <returns></returns>
         private string GetDeleteInfoId()
         {
-            System.Text.StringBuilder a = new System.Text.StringBuilder();
+            System.Text.StringBuilder ids = new System.Text.StringBuilder();
 
             for (int i = 0; i < DataGrid2.Items.Count; i++)
             {
@@ -102,10 +102,10 @@ namespace PelroDor.UI
                 {
                     System.Web.UI.WebControls.CheckBox cb = (System.Web.UI.WebControls.CheckBox)DataGrid2.Items[i].FindControl("cbInfo");
                     if (cb.Checked)
-                        a.Append(DataGrid2.DataKeys[i].ToString().Trim() + ",");
+                        ids.Append(DataGrid2.DataKeys[i].ToString().Trim() + ",");
                 }
             }
-            return a.ToString().TrimEnd(new char[] { ',' });
+            return ids.ToString().TrimEnd(new char[] { ',' });
         }
 
         #region Web 窗体设计器生成的代码
@@ -223,14 +223,14 @@ namespace PelroDor.UI
   
             try
             {
-                string cName = ((System.Web.UI.WebControls.TextBox)e.Item.Cells[6].Controls[0]).Text;
-                string cid = ((System.Web.UI.WebControls.TableRow)e.Item).Cells[1].Text.ToString();
+                string num = ((System.Web.UI.WebControls.TextBox)e.Item.Cells[6].Controls[0]).Text;
+                string cid = e.Item.Cells[1].Text.ToString();
                 string pid = O.GetCartInfo(cid).Rows[0]["ProductID"].ToString();
                 string pminnum = new Business.Products().GetProductInfo(pid).Rows[0]["ProductMinNum"].ToString();
 
                 try
                 {
-                    if (Convert.ToInt32(cName) < Convert.ToInt32(pminnum))
+                    if (Convert.ToInt32(num) < Convert.ToInt32(pminnum))
                     {
                         MB.submit_box_No("添加失败，订购数量应大于起定两..");
                         return;
@@ -241,7 +241,7 @@ namespace PelroDor.UI
                     MB.submit_box_No("添加失败，订购数量应大于起定两..");
                     return;
                 }
-                O.UpdateCart(cid, Convert.ToInt32(cName));
+                O.UpdateCart(cid, Convert.ToInt32(num));
             }
             catch
             {
@@ -256,8 +256,7 @@ namespace PelroDor.UI
             //页脚行显示合计
             if (e.Item.ItemType == ListItemType.Footer)
             {
-                double total = 0;
-                 total = Convert.ToDouble( O.GetCartSum(Session["UserID"].ToString()));
+                double total = O.GetCartSum(Session["UserID"].ToString());
                 e.Item.Cells[8].Text = "<b>" + total.ToString("n2") + "元</b>";
 
                 double total2 = 0;

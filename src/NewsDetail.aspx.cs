@@ -45,7 +45,6 @@ namespace PelroDor.UI
             try
             {
                 Business.News N = new Business.News();
-                Business.NewsCatalog NC = new Business.NewsCatalog();
 
                 System.Data.DataTable dt = N.GetNewsInfo(Convert.ToInt32(id));
 

@@ -83,7 +83,6 @@ namespace PelroDor.UI
                 info.Text = "<a href=\"/member/Cart.aspx\">我的购物车</a>";
             }
             Products p = new Products();
-            ProductCatalog pc = new ProductCatalog();
             DataTable dt = p.GetProductInfo(Convert.ToInt32(ID));
             if (dt.Rows[0]["ProductName"] != null) ProductTitle.Text = dt.Rows[0]["ProductName"].ToString();
             if (dt.Rows[0]["ProductPic"] != null) guige.Text = dt.Rows[0]["ProductPic"].ToString();

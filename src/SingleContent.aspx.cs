@@ -40,7 +40,7 @@ namespace PelroDor.UI
 			catch
 			{
 				Business.SinglePage SP = new Business.SinglePage();
-				DataTable dt =SP.GetSingleInfo(Convert.ToInt32(SP.GetTopSingleID()));
+				DataTable dt =SP.GetSingleInfo(SP.GetTopSingleID());
 				Content.Text = dt.Rows[0]["SingleContent"].ToString();
 			}
 

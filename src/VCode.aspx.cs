@@ -26,7 +26,7 @@ namespace PelroDor.UI
 				for (int i = 0; i < code.Length; i++)
 				{
 					string mask = Digits[code[i] - '0'];
-					for (int s = 0; s < 7; s++)
+					for (int s = 0; s < mask.Length; s++)
 						if (mask[s] == '1')
 							g.FillRectangle(Brushes.DarkBlue, 4 + i * 16 + Segments[s, 0], 3 + Segments[s, 1], Segments[s, 2], Segments[s, 3]);
 				}

@@ -78,8 +78,7 @@ namespace PelroDor.UI
             Business.ProductCatalog obj = new Business.ProductCatalog();
             string strWhere = "0";
             if (CatalogID.ToString() != "") strWhere = CatalogID;
-            DataTable dt = new DataTable();
-            dt = obj.GetCatalogTable(Convert.ToInt16(strWhere), 1);
+            DataTable dt = obj.GetCatalogTable(Convert.ToInt16(strWhere), 1);
             StringBuilder strResult = new StringBuilder();
             strResult.Append("<UL>" + "<LI>");
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -96,11 +95,8 @@ namespace PelroDor.UI
         {
             Business.ProductCatalog obj = new Business.ProductCatalog();
             string strWhere1 = "0";
-            string strWhere2 = "0";
             if (HttpContext.Current.Request["pcatalogid"] != null  && HttpContext.Current.Request["pcatalogid"].ToString() != "") strWhere1 = HttpContext.Current.Request["pcatalogid"].ToString();
-            if (HttpContext.Current.Request["pcatalogid2"] != null  && HttpContext.Current.Request["pcatalogid2"].ToString() != "") strWhere2 = HttpContext.Current.Request["pcatalogid2"].ToString();
-            DataTable dt = new DataTable();
-            dt = obj.GetCatalogTable(0, 1);
+            DataTable dt = obj.GetCatalogTable(0, 1);
             StringBuilder strResult = new StringBuilder();
             strResult.Append("<table width=\"95%\" border=\"0\" align=\"center\" cellpadding=\"2\" cellspacing=\"0\">");
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -108,8 +104,7 @@ namespace PelroDor.UI
                 strResult.Append("<tr><td height=\"27\" class=\"font14cu STYLE8\" style=\"padding-left:20px\"><a href=\"/products.aspx?pcatalogid=" + dt.Rows[i]["catalogid"].ToString() + "\">" + dt.Rows[i]["catalogname"].ToString() + "</a></td></tr>");
                 if (strWhere1 == dt.Rows[i]["catalogid"].ToString())
                 {
-                    DataTable dtchild = new DataTable();
-                    dtchild = obj.GetCatalogTable(Convert.ToInt16(strWhere1), 1);
+                    DataTable dtchild = obj.GetCatalogTable(Convert.ToInt16(strWhere1), 1);
                     strResult.Append("<tr><td class=\"daohang\" style=\"padding-left:20px;padding-top:10px;padding-bottom:10px;padding-left:20px;\">");
                     for(int j = 0;j<dtchild.Rows.Count ; j++)
                     {

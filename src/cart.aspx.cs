@@ -143,7 +143,7 @@ namespace PelroDor.UI
             else
             {
                 Business.Orders mo = new Business.Orders();
-                int r = mo.DelCart(id);
+                mo.DelCart(id);
                 Page_Init();
             }
         }

@@ -94,21 +94,21 @@ namespace PelroDor.UI
         public static string ProductCatalogTreeList()
         {
             Business.ProductCatalog obj = new Business.ProductCatalog();
-            string strWhere1 = "0";
-            if (HttpContext.Current.Request["pcatalogid"] != null  && HttpContext.Current.Request["pcatalogid"].ToString() != "") strWhere1 = HttpContext.Current.Request["pcatalogid"].ToString();
+            string strWhere = "0";
+            if (HttpContext.Current.Request["pcatalogid"] != null  && HttpContext.Current.Request["pcatalogid"].ToString() != "") strWhere = HttpContext.Current.Request["pcatalogid"].ToString();
             DataTable dt = obj.GetCatalogTable(0, 1);
             StringBuilder strResult = new StringBuilder();
             strResult.Append("<table width=\"95%\" border=\"0\" align=\"center\" cellpadding=\"2\" cellspacing=\"0\">");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 strResult.Append("<tr><td height=\"27\" class=\"font14cu STYLE8\" style=\"padding-left:20px\"><a href=\"/products.aspx?pcatalogid=" + dt.Rows[i]["catalogid"].ToString() + "\">" + dt.Rows[i]["catalogname"].ToString() + "</a></td></tr>");
-                if (strWhere1 == dt.Rows[i]["catalogid"].ToString())
+                if (strWhere == dt.Rows[i]["catalogid"].ToString())
                 {
-                    DataTable dtchild = obj.GetCatalogTable(Convert.ToInt16(strWhere1), 1);
+                    DataTable dtchild = obj.GetCatalogTable(Convert.ToInt16(strWhere), 1);
                     strResult.Append("<tr><td class=\"daohang\" style=\"padding-left:20px;padding-top:10px;padding-bottom:10px;padding-left:20px;\">");
                     for(int j = 0;j<dtchild.Rows.Count ; j++)
                     {
-                        strResult.Append("·<a href=\"/products.aspx?pcatalogid=" + strWhere1 + "&pcatalogid2=" + dtchild.Rows[j]["catalogid"].ToString() + "\">" + dtchild.Rows[j]["catalogname"].ToString() + "</a> <br />");
+                        strResult.Append("·<a href=\"/products.aspx?pcatalogid=" + strWhere + "&pcatalogid2=" + dtchild.Rows[j]["catalogid"].ToString() + "\">" + dtchild.Rows[j]["catalogname"].ToString() + "</a> <br />");
                     }
                     strResult.Append("</td></tr>");
                 }

@@ -234,9 +234,11 @@ namespace PelroDor.UI
             PelroDor.Business.Orders Orders = new PelroDor.Business.Orders();
             PelroDor.Business.Products product = new PelroDor.Business.Products();
             int result = Orders.Add_Cart(System.Web.HttpUtility.UrlDecode(Session["UserID"].ToString()), Label1.Text.ToString(), Convert.ToInt32(Num.Text), Convert.ToDouble(GetPrice()), ProductPic.Text.ToString(), mart.Text.ToString(), Request.QueryString["PID"], Convert.ToInt16(product.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["chimashu"]));
-            if (result == 1) Orders.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
             if (result == 1)
+            {
+                Orders.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
                 MB.submit_box_No("已成功将此信息添加到购物车中！");
+            }
             else if (result == 3)
                 MB.submit_box_No("此产品为同类不同款式商品，请直接在购物车里修改该商品的订单量");
             else

@@ -214,8 +214,11 @@ namespace PelroDor.UI
             Products p = new Products();
 
             int result = o.Add_Cart(HttpUtility.UrlDecode(Session["UserID"].ToString()), productid.Text.ToString(), Convert.ToInt32(Num.Text), Convert.ToDouble(GetPrice()), "", mart.Text.ToString(), Request.QueryString["PID"],Convert.ToInt16(p.GetProductInfo(Convert.ToInt32(Request.QueryString["PID"])).Rows[0]["chimashu"]));
-            if (result == 1) o.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
-            if (result == 1) MB.submit_box_No("已成功将此信息添加到购物车中！");
+            if (result == 1)
+            {
+                o.UpdateStockNumber(Request.QueryString["PID"], Convert.ToInt32(Num.Text));
+                MB.submit_box_No("已成功将此信息添加到购物车中！");
+            }
             else if (result == 3) MB.submit_box_No("此产品为同类不同款式商品，请直接在购物车里修改该商品的订单量", HttpContext.Current.Request.Url.ToString());
             else MB.submit_box_No("添加失败，请重新提交..");
         }

@@ -99,7 +99,7 @@ namespace PelroDor.UI
 		
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			if (Session["UserID"]==null) { MB.submit_box_No("您未登录，请先登录！",_URL); return; }
+			if (Session["UserID"]==null) { PageInit(); return; }  //登录超时：提示登录
 			if (PWD1.Text!="")
 				U.ChangePWD(HttpUtility.UrlDecode(Session["UserID"].ToString()),PWD1.Text.ToString());
 			int ch=U.UpdateUserInfo(Email.Text.ToString(),RealName.Text.ToString(),Tel.Text.ToString(),Mobile.Text.ToString(),QQ.Text.ToString(),MSN.Text.ToString(),Sex.SelectedValue.ToString() ,Address.Text.ToString(),Zip.Text.ToString(),Mark.SelectedValue.ToString()  ,HttpUtility.UrlDecode(Session["UserID"].ToString()) ,new Business.User() .GetUserGroupStatic().ToString());
